@@ -1,0 +1,71 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+public class KissInteraction : MonoBehaviour
+{
+    public AudioSource skiss;
+    public AudioSource lkiss;
+
+    public Image  para;
+    public Sprite kiss_img1;
+    public Sprite kiss_img2;
+    float f;
+
+    void OnMouseDown()
+    {
+        if (Time.timeScale != 0)
+        {
+            para.sprite = kiss_img2;
+            Game.instance.isKissing = true;
+        }
+    }
+    void OnMouseUp()
+    {
+        if (Time.timeScale != 0)
+        {
+            para.sprite = kiss_img1;
+            f = 0;
+            Game.instance.isKissing = false;
+            lkiss.Stop();
+            skiss.Stop();
+
+
+        }
+    }
+
+    void OnMouseDrag()
+    {
+        if (Time.timeScale != 0)
+        {
+            // f grows by a sixth of each held second and passes 0.06 after about 0.36 s, switching
+            // from the short to the long sound.
+            f += Time.deltaTime / 6;
+            // Each frame adds f/250, so progress speeds up the longer the hold lasts; releasing
+            // resets f.
+            Game.instance.progress.value += f / 250;
+            if (f > 0.06f)
+            {
+                if (!lkiss.isPlaying)
+                {
+                    skiss.Stop();
+                    lkiss.Play();
+                }
+            }
+            else
+            {
+                if (!skiss.isPlaying)
+                {
+                    lkiss.Stop();
+                    skiss.Play();
+                }
+            }
+        }
+    }
+
+
+
+    void Update()
+    {
+    }
+
+}

@@ -16,7 +16,7 @@ public class KissInteraction : MonoBehaviour
         if (Time.timeScale != 0)
         {
             para.sprite = kiss_img2;
-            Game.instance.isKissing = true;
+            ((kiss)Game.instance).isKissing = true;
         }
     }
     void OnMouseUp()
@@ -25,7 +25,7 @@ public class KissInteraction : MonoBehaviour
         {
             para.sprite = kiss_img1;
             f = 0;
-            Game.instance.isKissing = false;
+            ((kiss)Game.instance).isKissing = false;
             lkiss.Stop();
             skiss.Stop();
 
@@ -42,7 +42,7 @@ public class KissInteraction : MonoBehaviour
             f += Time.deltaTime / 6;
             // Each frame adds f/250, so progress speeds up the longer the hold lasts; releasing
             // resets f.
-            Game.instance.progress.value += f / 250;
+            ((kiss)Game.instance).progress.value += f / 250;
             if (f > 0.06f)
             {
                 if (!lkiss.isPlaying)

@@ -13,12 +13,12 @@ public class voprosy : MonoBehaviour
         {
             // Checked before stage two is set below, so the first yes starts stage two and a later
             // yes starts stage three.
-            if (Game.instance.stageTwoActive == true) {
-                Game.instance.stageThreeActive = true;
+            if (((MyGame)Game.instance).stageTwoActive == true) {
+                ((MyGame)Game.instance).stageThreeActive = true;
             }
 
             text.text = Localization.GetText("v2");
-            Game.instance.stageTwoActive = true;
+            ((MyGame)Game.instance).stageTwoActive = true;
          
         });
 

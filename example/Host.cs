@@ -41,7 +41,7 @@ public static class Host
         Find(word[1]).SendMessage(word[2], word.Length > 3 ? Find(word[3]).GetComponent<Collider2D>() : null);
         break;
       case "show":
-        Console.WriteLine(Show(GameObject.all.First(g => g.name == word[1])));
+        Console.WriteLine(Show(GameObject.all.FirstOrDefault(g => g.name == word[1]) ?? throw new ArgumentException("no object " + word[1])));
         break;
       default:
         throw new ArgumentException("unknown command " + word[0]);

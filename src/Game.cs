@@ -118,6 +118,7 @@ public class Game : Main
     if (!focus)
     {
       if (started && !isPauseInvoked && !isFinishInvoked && !pausePopup.isShowing && !finishPopup.isShowing) {
+        isPauseInvoked = true;
         pausePopup.OpenPanel(true);
       } else {
         Debug.LogError("Can't show pause!");
@@ -164,6 +165,7 @@ public class Game : Main
     if (isFinishInvoked || isPauseInvoked) return;
     isFinishInvoked = true;
     LoadFinishData(success);
+    finishPopup.onPanelOpened.RemoveAllListeners();
     // The sound is chosen from success as it was at this call.
     finishPopup.onPanelOpened.AddListener(() =>
     {

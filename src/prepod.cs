@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 public class prepod : MonoBehaviour {
-    float chastota;
+    float period;
     float timer;
 
     public Sprite branie;
@@ -13,7 +13,7 @@ public class prepod : MonoBehaviour {
 	void Start () {
         // First angry phase starts 7 s after Start, with the warning shown from 6.6 s.
         timer = Time.time + 7f;
-        chastota = 10;
+        period = 10;
         speech.Play();
     }
 	
@@ -31,9 +31,9 @@ public class prepod : MonoBehaviour {
             {
 
                 GetComponent<Animator>().SetBool("angry", true);
-                // Angry phase lasts chastota/3, about 3.3 s with chastota 10; the calm phase below
+                // Angry phase lasts period/3, about 3.3 s with period 10; the calm phase below
                 // lasts 5 s.
-                timer = Time.time + chastota / 3;
+                timer = Time.time + period / 3;
                   
                 smotrit = false;
                 warning.enabled = false;
@@ -45,7 +45,7 @@ public class prepod : MonoBehaviour {
                 
                 GetComponent<Animator>().SetBool("angry", false);
                 warning.enabled = false;
-                timer = Time.time + chastota / 2;
+                timer = Time.time + period / 2;
                 smotrit = true;
                 speech.Play();
             }

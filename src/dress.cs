@@ -9,10 +9,10 @@ public class dress : MonoBehaviour {
 
 
         gameObject.GetComponent<Button>().onClick.AddListener(delegate {
-            // Incremented before asd runs, so the first click shows imgs[1]; case 3 resets it to
+            // Incremented before Show runs, so the first click shows imgs[1]; case 3 resets it to
             // 0, cycling imgs[1], imgs[2], imgs[0].
             i++;
-            asd();
+            Show();
 
 
         });
@@ -20,7 +20,7 @@ public class dress : MonoBehaviour {
     }
 
     int i = 1;
-    void asd() {
+    void Show() {
 
 
         switch (i) {

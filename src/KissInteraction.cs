@@ -9,7 +9,7 @@ public class KissInteraction : MonoBehaviour
     public Image  para;
     public Sprite kiss_img1;
     public Sprite kiss_img2;
-    float f;
+    float hold;
 
     void OnMouseDown()
     {
@@ -24,7 +24,7 @@ public class KissInteraction : MonoBehaviour
         if (Time.timeScale != 0)
         {
             para.sprite = kiss_img1;
-            f = 0;
+            hold = 0;
             ((kiss)Game.instance).isKissing = false;
             lkiss.Stop();
             skiss.Stop();
@@ -37,13 +37,13 @@ public class KissInteraction : MonoBehaviour
     {
         if (Time.timeScale != 0)
         {
-            // f grows by a sixth of each held second and passes 0.06 after about 0.36 s, switching
+            // hold grows by a sixth of each second and passes 0.06 after about 0.36 s, switching
             // from the short to the long sound.
-            f += Time.deltaTime / 6;
-            // Each frame adds f/250, so progress speeds up the longer the hold lasts; releasing
-            // resets f.
-            ((kiss)Game.instance).progress.value += f / 250;
-            if (f > 0.06f)
+            hold += Time.deltaTime / 6;
+            // Each frame adds hold/250, so progress speeds up the longer the hold lasts; releasing
+            // resets hold.
+            ((kiss)Game.instance).progress.value += hold / 250;
+            if (hold > 0.06f)
             {
                 if (!lkiss.isPlaying)
                 {
